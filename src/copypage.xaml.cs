@@ -60,7 +60,7 @@ namespace Features
                     bool bEnabled = true;
                     bool bTrial = false;
 
-                    _Modules.Add(new myModule(Elem.GetAttribute("Name"), Elem.GetAttribute("Text"), Elem.GetAttribute("ExeName"), Elem.GetAttribute("Command"), bEnabled, bTrial, GetDesc(Elem.GetAttribute("Name"), bTrial)));
+                    _Modules.Add(new myModule(Elem.GetAttribute("Name"), Elem.GetAttribute("Text"), Elem.GetAttribute("ExeName"), Elem.GetAttribute("Command"), bTrial, bEnabled, GetDesc(Elem.GetAttribute("Name"), bEnabled)));
                 }
             }
 
