@@ -4,13 +4,7 @@ namespace Features
     using System.Windows;
     using System.Windows.Controls;
     using System.Xml;
-    using System.Reflection;
-    using System.Xml.Serialization;
-    using System.Security.Cryptography;
-    using System.Windows.Markup;
-    using System.Windows.Threading;
 
-    using Features;
     using FeatureClass;
 
     /// <summary>
