@@ -27,9 +27,9 @@ namespace Features
             // The edition only chooses the icon here; editions other than 1 or 2 set no icon.
             int uiProduct = m_cSCD.GetProductVer();
 
-            // cTab, Page and sIcon are reused across tabs. Because sIcon is never reset, an
-            // edition other than 1 or 2 gives the first tab "" and every later tab the last icon
-            // set before it.
+            // cTab, Page and sIcon are reused across tabs. sIcon is never reset, but the edition
+            // is the same for every tab: editions 1 and 2 give each tab its own icon, any other
+            // edition leaves every tab's icon "".
             TabPage cTab = null;
             FeaturePage Page = null;
 
